@@ -71,7 +71,7 @@ public class Utils
 		
 		string _prop = _propName.ToString ();
 		
-		return type.GetType().GetField(_prop).GetValue(type);
+		return type.GetField(_prop).GetValue(type);
 	}
 
 	public static object InstantiateClassByName( string className ){
