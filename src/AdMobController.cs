@@ -91,7 +91,7 @@ public class AdMobController : Controller
 			//print
 			AppControllerBase.Print("show banner "+item.id);
 		}else{
-			if (CAN_SHOW_BANNER)
+			if (CAN_SHOW_BANNER && item.type != AdmobBanner.AdmobBannerType.INTERSTITIAL)
 			{
 				CAN_SHOW_BANNER = false;
 
@@ -108,6 +108,10 @@ public class AdMobController : Controller
 			
 			//check type interstitial
 			if (item.type == AdmobBanner.AdmobBannerType.INTERSTITIAL) {
+
+				//the interstitial destroys the banner, so a banner can show again
+				CAN_SHOW_BANNER = true;
+
 				AdmobStaticController.ShowInterstitial(androidID);
 			}
 			

@@ -616,6 +616,9 @@ public class AppControllerBase : MonoBehaviour
 			onError(null);
 			
 		}
+
+		//release the request
+		www.Dispose();
 		
 	}
 
@@ -647,6 +650,9 @@ public class AppControllerBase : MonoBehaviour
 			onError(null);
 		
 		}
+
+		//release the request
+		www.Dispose();
 
 	}
 

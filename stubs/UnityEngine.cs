@@ -311,7 +311,7 @@ namespace UnityEngine
 	/// <summary>
 	/// Fetches an http(s) or file URL at once; the routine that yields it resumes next frame.
 	/// </summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		byte[] bytes;
 
@@ -338,6 +338,10 @@ namespace UnityEngine
 
 			}
 
+		}
+
+		public void Dispose(){
+			bytes = null;
 		}
 
 		public string text { get { return bytes == null ? null : Encoding.UTF8.GetString(bytes); } }

@@ -42,7 +42,7 @@ public class ControllerTests
 	#region ADS
 
 	[Fact]
-	public void AdsShowOneBannerUntilDestroyAllAndEachInterstitialOnce(){
+	public void AdsShowOneBannerUntilDestroyAllOrAnInterstitialAndEachInterstitialOnce(){
 
 		Launch.Start<AppControllerBase> (s => s.AdmobBanners = new List<AdmobBanner> {
 			new AdmobBanner { id = App.AdmobBanners.MAIN_BANNER, type = AdmobBanner.AdmobBannerType.BANNER_BOTTOM, androidID = "bottom_id" },
@@ -64,6 +64,9 @@ public class ControllerTests
 		//interstitial shows once
 		string log = Launch.Log (() => ads.ExecuteAction (App.AdmobBanners.INTERSTITIAL));
 		Assert.Single (log.Split ('\n'), line => line.Trim () == "interstitial interstitial_id");
+
+		//the interstitial took the banner down, so a banner shows again
+		Assert.Contains ("banner bottom_id at Bottom", Launch.Log (() => ads.ExecuteAction (App.AdmobBanners.MAIN_BANNER)));
 
 		//fake banner only prints
 		AdMobController.FAKE_BANNER = true;
