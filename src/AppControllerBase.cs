@@ -782,17 +782,13 @@ public class AppControllerBase : MonoBehaviour
 
 	public static GameObject GetPrefabPromResource( string nm ){
 		
-		GameObject tileResource = Resources.Load(nm) as GameObject;
-
-		return tileResource;
+		return Resources.Load(nm) as GameObject;
 
 	}
 
 	public static Texture2D GetTexturePromResource( string nm ){
 		
-		Texture2D tileResource = Resources.Load(nm) as Texture2D;
-		
-		return tileResource;
+		return Resources.Load(nm) as Texture2D;
 		
 	}
 	
