@@ -62,7 +62,7 @@ public class Utils
 	}
 	
 	public static long GetRealDate(long date1){
-		return date1/10000000;
+		return date1/System.TimeSpan.TicksPerSecond;
 	}
 	#endregion
 
