@@ -97,9 +97,9 @@ public class Utils
 	/// </summary>
 	public static float Simple3( float a  , float b, float c, float d , float val ){
 		
-		float dif = 1f * ( val - a) / ( c - a);
+		float dif = ( val - a) / ( c - a);
 		
-		return  b + (d - b) * dif * 1;
+		return  b + (d - b) * dif;
 	}
 	#endregion
 
