@@ -24,7 +24,7 @@ public class SetCamera : MonoBehaviour
 	public int designResolution = 1024;
 	public bool clipMask = true;
 	
-	float iOSize;
+	float designOrthographicSize;
 	Rect rect;
 	
 	int lastWidth;
@@ -54,7 +54,7 @@ public class SetCamera : MonoBehaviour
 			
 			float aspect = 1;
 
-			iOSize = orientationHeightSize;
+			designOrthographicSize = orientationHeightSize;
 			
 			rect.x = 0;
 			rect.y = 0;
@@ -92,7 +92,7 @@ public class SetCamera : MonoBehaviour
 						{
 							rect.height = aspectRatio;
 
-							orientationHeightSize = iOSize;
+							orientationHeightSize = designOrthographicSize;
 							aspect = 1f;
 						}
 					}
