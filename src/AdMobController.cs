@@ -76,15 +76,15 @@ public class AdMobController : Controller
 		//get current item
 		AdmobBanner item = GetItemByID( itemID );
 
-		string androidID = item.androidID; 
+		string platformID = item.androidID; 
 
 		//compile plataform
 		#if UNITY_IOS 
-		androidID = item.iosID;
+		platformID = item.iosID;
 		#endif
 		
 		#if UNITY_ANDROID
-		androidID = item.androidID;
+		platformID = item.androidID;
 		#endif
 
 		if( FAKE_BANNER){
@@ -97,12 +97,12 @@ public class AdMobController : Controller
 
 				//check type bottom
 				if (item.type == AdmobBanner.AdmobBannerType.BANNER_BOTTOM) {
-					AdmobStaticController.ShowBottom(androidID);
+					AdmobStaticController.ShowBottom(platformID);
 				}
 				
 				//check type top
 				else if (item.type == AdmobBanner.AdmobBannerType.BANNER_TOP) {
-					AdmobStaticController.ShowTop(androidID);
+					AdmobStaticController.ShowTop(platformID);
 				}
 			}
 			
@@ -112,7 +112,7 @@ public class AdMobController : Controller
 				//the interstitial destroys the banner, so a banner can show again
 				CAN_SHOW_BANNER = true;
 
-				AdmobStaticController.ShowInterstitial(androidID);
+				AdmobStaticController.ShowInterstitial(platformID);
 			}
 			
 		}
